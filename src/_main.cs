@@ -107,6 +107,11 @@ namespace gclient
         }
 
         /// <summary>
+        /// The version record that the update check at start and mdl_update read.
+        /// </summary>
+        public const string update_path = "http://download.example/dstorage/version.xml";
+
+        /// <summary>
         /// One static debug window is shared by every _main instance.
         /// </summary>
         public static mdl_debug mdebug = new mdl_debug();
@@ -117,7 +122,7 @@ namespace gclient
             {
                 if (Settings.Default.search_client_update)
                 {
-                    string path = "http://download.example/dstorage/version.xml";
+                    string path = update_path;
 
                     Repozitary r = new Repozitary(path);
                     // The check runs on bgv_update so the network call doesn't block the form. If
