@@ -66,11 +66,12 @@ namespace gclient
                 {
                     if (Properties.Settings.Default.use_cache)
                     {
-                        // The proxy listens on the local loopback at the configured port and keeps
-                        // its files under the cache folder; a failure here, including a busy port,
-                        // falls to the handler that names the port.
+                        // The proxy listens on every host name at the configured port, since the
+                        // browser sends it requests for other hosts, and keeps its files under the
+                        // cache folder; a failure here, including a busy port, falls to the handler
+                        // that names the port.
                         pserver =
-                            new Listener("http://127.0.0.1", _plugins,
+                            new Listener("http://+", _plugins,
                                                Properties.Settings.Default.cache_port,
                                                rootCacheFolder);
                         pserver.Start();

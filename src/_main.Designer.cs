@@ -50,6 +50,8 @@ namespace gclient
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.plgToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reloadLocalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.usehotkeysToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setactToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             this.lb_update = new System.Windows.Forms.ToolStripStatusLabel();
@@ -78,7 +80,12 @@ namespace gclient
             this.toolStripStatusPause,
             this.toolStripStatusLabelBreak,
             this.toolStripStatusLabelHideTheTimer,
-            this.toolStripStatusLabel2});
+            this.toolStripStatusLabel2,
+            this._status_pbar,
+            this._loaded,
+            this._sended,
+            this._from_cache,
+            this.lb_update});
             this.statusStrip1.Location = new System.Drawing.Point(0, 611);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(1008, 25);
@@ -98,6 +105,8 @@ namespace gclient
             this.ToolStripMenuItemCartographer,
             this.toolStripSeparator1,
             this.обновитьСтраницуToolStripMenuItem,
+            this.reloadLocalToolStripMenuItem,
+            this.usehotkeysToolStripMenuItem,
             this.toolStripSeparator3,
             this.MenuItemCopy,
             this.MenuItemPaste,
@@ -320,7 +329,23 @@ namespace gclient
             // reloadLocalToolStripMenuItem
             // 
             this.reloadLocalToolStripMenuItem.Name = "reloadLocalToolStripMenuItem";
-            this.reloadLocalToolStripMenuItem.Size = new System.Drawing.Size(32, 19);
+            this.reloadLocalToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
+            this.reloadLocalToolStripMenuItem.Text = "Перезапустить прокси";
+            this.reloadLocalToolStripMenuItem.Click += new System.EventHandler(this.reloadLocalToolStripMenuItem_Click);
+            // 
+            // usehotkeysToolStripMenuItem
+            // 
+            this.usehotkeysToolStripMenuItem.CheckOnClick = true;
+            this.usehotkeysToolStripMenuItem.Name = "usehotkeysToolStripMenuItem";
+            this.usehotkeysToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
+            this.usehotkeysToolStripMenuItem.Text = "Горячие клавиши";
+            this.usehotkeysToolStripMenuItem.Click += new System.EventHandler(this.usehotkeysToolStripMenuItem_Click_1);
+            // 
+            // setactToolStripMenuItem1
+            // 
+            this.setactToolStripMenuItem1.Name = "setactToolStripMenuItem1";
+            this.setactToolStripMenuItem1.Size = new System.Drawing.Size(32, 19);
+            this.setactToolStripMenuItem1.Click += new System.EventHandler(this.setactToolStripMenuItem1_Click);
             // 
             // toolStripMenuItem1
             // 
@@ -336,6 +361,9 @@ namespace gclient
             // 
             this.lb_update.Name = "lb_update";
             this.lb_update.Size = new System.Drawing.Size(23, 23);
+            this.lb_update.Text = "Доступно обновление";
+            this.lb_update.Visible = false;
+            this.lb_update.Click += new System.EventHandler(this.lb_update_Click);
             // 
             // notifyIcon1
             // 

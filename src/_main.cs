@@ -159,7 +159,7 @@ namespace gclient
             {
                 // A new Listener is created on every call without stopping the previous one. Any
                 // listener already on work_port has to be stopped first.
-                Program.pserver = new Listener("http://127.0.0.1:"+work_port+"/", Program._plugins, work_port, Program.rootCacheFolder);
+                Program.pserver = new Listener("http://+", Program._plugins, work_port, Program.rootCacheFolder);
                 Program.pserver.Start();
 
                 if (Settings.Default.use_cache)
@@ -350,12 +350,12 @@ namespace gclient
                         if (Directory.Exists(Program.rootCacheFolder))
                             Directory.Delete(Program.rootCacheFolder, true);
                         Settings.Default.need_clear_cache = true;
-                        Settings.Default.Save();
                     }
+                    Settings.Default.Save();
 
                     if (Settings.Default.clear_cookies_on_exit)
                         if (File.Exists(Program.rootProfileFolder + "/cookies.sqlite"))
-                            File.Delete(Program.rootProfileFolder + "Profile/cookies.sqlite");
+                            File.Delete(Program.rootProfileFolder + "/cookies.sqlite");
                 }
                 catch { }
             }
@@ -568,7 +568,7 @@ namespace gclient
             {
                 Program.pserver.Stop();
                 // The old listener is stopped before the new one starts on the same work_port.
-                Program.pserver = new Listener("http://127.0.0.1", Program._plugins, work_port, Program.rootCacheFolder);
+                Program.pserver = new Listener("http://+", Program._plugins, work_port, Program.rootCacheFolder);
                 Program.pserver.Start();
                 browserRefresh();
             }

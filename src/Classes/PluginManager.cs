@@ -247,7 +247,7 @@ namespace gclient.Classes
                             SortedList attrs = new SortedList();
                             SortedList values = new SortedList();
                             if (setting.ContainsKey("attrs")) attrs = (SortedList)setting["attrs"];
-                            if (setting.ContainsKey("values")) values = (SortedList)setting["values"];
+                            if (setting.ContainsKey("values")) values = setting["values"] as SortedList;
                             
                             // Only settings with type "label_list" produce output. Other types are
                             // read but emit nothing.

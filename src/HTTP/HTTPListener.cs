@@ -179,7 +179,7 @@ namespace gclient.HTTP
 		{
 			get
 			{
-				return Thread.IsAlive;
+				return listener != null && listener.IsListening;
 			}
 		}
 
@@ -255,8 +255,8 @@ namespace gclient.HTTP
 						if (!context1.Request.RawUrl.Contains("map") && !context1.Request.RawUrl.Contains("login") && !context1.Request.RawUrl.Contains("forgot") && !context1.Request.RawUrl.Contains("top"))
 						{
 							result = new byte[1];
-							response.OutputStream.Write(result, 0, result.Length);
 							response.StatusCode = 200;
+							response.OutputStream.Write(result, 0, result.Length);
 							response.Close();
 							return;
 						}
@@ -276,14 +276,14 @@ namespace gclient.HTTP
 						{
 							case "http://plugins/plugins.js":
 								result = _pmanager.generatePluginsJS().plugin_js;
-								response.OutputStream.Write(result, 0, result.Length);
 								response.StatusCode = 200;
+								response.OutputStream.Write(result, 0, result.Length);
 								response.Close();
 								return;
 							case "http://plugins/global_params.js":
 								result = _pmanager.generatePluginsJS().script_params;
-								response.OutputStream.Write(result, 0, result.Length);
 								response.StatusCode = 200;
+								response.OutputStream.Write(result, 0, result.Length);
 								response.Close();
 								return;
 						}
@@ -291,8 +291,8 @@ namespace gclient.HTTP
 						if (Plugins.ContainsKey(setLink))
 						{
 							_plugin_info plugin_info_ = (_plugin_info)Plugins[setLink];
-							response.OutputStream.Write(plugin_info_._source, 0, plugin_info_._source.Length);
 							response.StatusCode = 200;
+							response.OutputStream.Write(plugin_info_._source, 0, plugin_info_._source.Length);
 							response.Close();
 							return;
 						}
@@ -306,8 +306,8 @@ namespace gclient.HTTP
 					{
 						result=File.ReadAllBytes((string)LinkCache[setLink]);
 						_cached += result.Length;
-						response.OutputStream.Write(result, 0, result.Length);
 						response.StatusCode = 200;
+						response.OutputStream.Write(result, 0, result.Length);
 						response.Close();
 						return;
 					}

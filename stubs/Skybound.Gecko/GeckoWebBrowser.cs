@@ -104,8 +104,8 @@ namespace Skybound.Gecko
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(address);
                 // Type 1 is the manual proxy of network.proxy.http; any other type goes direct.
                 if (Convert.ToInt32(GeckoPreferences.User["network.proxy.type"]) == 1)
-                    request.Proxy = new WebProxy((string)GeckoPreferences.User["network.proxy.http"],
-                                                 Convert.ToInt32(GeckoPreferences.User["network.proxy.http_port"]));
+                    request.Proxy = new ManualProxy((string)GeckoPreferences.User["network.proxy.http"],
+                                                    Convert.ToInt32(GeckoPreferences.User["network.proxy.http_port"]));
                 else
                     request.Proxy = null;
                 using (WebResponse response = request.GetResponse())
@@ -159,6 +159,32 @@ namespace Skybound.Gecko
             }
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
                 return reader.ReadToEnd();
+        }
+
+        /// <summary>
+        /// The manual proxy. Program empties network.proxy.no_proxies, so no host bypasses it, the
+        /// loopback included, which a WebProxy under Mono would send direct.
+        /// </summary>
+        private class ManualProxy : IWebProxy
+        {
+            private readonly Uri address;
+
+            public ManualProxy(string host, int port)
+            {
+                address = new Uri("http://" + host + ":" + port);
+            }
+
+            public ICredentials Credentials { get; set; }
+
+            public Uri GetProxy(Uri destination)
+            {
+                return address;
+            }
+
+            public bool IsBypassed(Uri host)
+            {
+                return false;
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
