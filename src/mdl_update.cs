@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Text;
 using System.Windows.Forms;
 using gclient.Classes;
 
@@ -31,7 +32,9 @@ namespace gclient
             lb_version.Text = "Версия: " + version.version;
             try
             {
-                tb_changelog.Text = new WebClient().DownloadString(version.changelog);
+                WebClient wc = new WebClient();
+                wc.Encoding = Encoding.UTF8;
+                tb_changelog.Text = wc.DownloadString(version.changelog);
             }
             catch { }
         }
