@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -37,7 +38,7 @@ namespace gclient.Tests
 
         public virtual void Dispose()
         {
-            foreach (Form f in new FormCollectionCopy())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is mdl_debug)).ToList())
                 f.Dispose();
             if (Program.pserver != null)
                 Program.pserver.Stop();
@@ -124,15 +125,6 @@ namespace gclient.Tests
             public bool IsBypassed(Uri host)
             {
                 return false;
-            }
-        }
-
-        private class FormCollectionCopy : System.Collections.Generic.List<Form>
-        {
-            public FormCollectionCopy()
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (!(f is mdl_debug)) Add(f);
             }
         }
     }
