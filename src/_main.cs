@@ -65,12 +65,12 @@ namespace gclient
         {
             // Copy and paste go through keystrokes, so they act on whatever has keyboard focus
             // rather than on a particular control.
-            SendKeys.SendWait("^{c}");
+            SendKeys.SendWait("^c");
         }
           
         public void MenuItemPaste_Click(object sender, EventArgs e)
         {
-            SendKeys.SendWait("^{v}");
+            SendKeys.SendWait("^v");
         }
 
         public void MenuItemN1_Click(object sender, EventArgs e)
@@ -208,12 +208,12 @@ namespace gclient
             try
             {
                 // The browser is disposed first so it stops using the profile folder deleted next.
-                // Directory.Delete throws if a folder is missing. The catch then ends the method
-                // with the browser already disposed and no restart.
+                // Plugins sits inside Profile, so it goes first: Directory.Delete throws if a folder
+                // is missing, and the catch then ends the method with no restart.
                 explorer.Dispose();
                 Directory.Delete(Program.rootCacheFolder, true);
-                Directory.Delete(Program.rootProfileFolder, true);
                 Directory.Delete(Program.rootPluginsFolder, true);
+                Directory.Delete(Program.rootProfileFolder, true);
 
                 // After a successful delete these checks always find the folder gone, so all three
                 // are recreated empty before the restart.

@@ -55,7 +55,6 @@ namespace gclient
             this.lv_plugins = new System.Windows.Forms.ListView();
             this.bt_catalogue = new System.Windows.Forms.Button();
             this.lv_avaliable = new System.Windows.Forms.ListView();
-            this.use_hotkeys = new System.Windows.Forms.CheckBox();
             this.pn_hotkeys = new System.Windows.Forms.Panel();
             this.lv_plugins_col1 = new System.Windows.Forms.ColumnHeader();
             this.lv_plugins_col2 = new System.Windows.Forms.ColumnHeader();
@@ -148,7 +147,6 @@ namespace gclient
             // 
             // tp_hotkeys
             // 
-            this.tp_hotkeys.Controls.Add(this.use_hotkeys);
             this.tp_hotkeys.Controls.Add(this.pn_hotkeys);
             this.tp_hotkeys.Location = new System.Drawing.Point(4, 22);
             this.tp_hotkeys.Name = "tp_hotkeys";
@@ -474,21 +472,12 @@ namespace gclient
             this.lv_avaliable.UseCompatibleStateImageBehavior = false;
             this.lv_avaliable.View = System.Windows.Forms.View.Details;
             // 
-            // use_hotkeys
-            // 
-            this.use_hotkeys.Location = new System.Drawing.Point(8, 8);
-            this.use_hotkeys.Name = "use_hotkeys";
-            this.use_hotkeys.Size = new System.Drawing.Size(300, 17);
-            this.use_hotkeys.TabIndex = 33;
-            this.use_hotkeys.Text = "Горячие клавиши (Ctrl + клавиша)";
-            this.use_hotkeys.UseVisualStyleBackColor = true;
-            // 
             // pn_hotkeys
             // 
             this.pn_hotkeys.AutoScroll = true;
-            this.pn_hotkeys.Location = new System.Drawing.Point(8, 34);
+            this.pn_hotkeys.Location = new System.Drawing.Point(8, 8);
             this.pn_hotkeys.Name = "pn_hotkeys";
-            this.pn_hotkeys.Size = new System.Drawing.Size(428, 274);
+            this.pn_hotkeys.Size = new System.Drawing.Size(428, 300);
             this.pn_hotkeys.TabIndex = 34;
             // 
             // lv_plugins_col1
@@ -621,7 +610,6 @@ namespace gclient
         private System.Windows.Forms.ListView lv_plugins;
         private System.Windows.Forms.Button bt_catalogue;
         private System.Windows.Forms.ListView lv_avaliable;
-        private System.Windows.Forms.CheckBox use_hotkeys;
         private System.Windows.Forms.Panel pn_hotkeys;
         private System.Windows.Forms.ColumnHeader lv_plugins_col1;
         private System.Windows.Forms.ColumnHeader lv_plugins_col2;

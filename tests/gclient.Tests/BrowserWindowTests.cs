@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 using Skybound.Gecko;
 using Xunit;
@@ -20,16 +22,21 @@ namespace gclient.Tests
         }
 
         [Fact]
-        public void The_forum_window_opens_the_address_it_is_given()
+        public void The_forum_item_opens_the_forum_in_its_own_window()
         {
             using (TestServer forum = TestServer.Page("Форум"))
             {
-                Forum window = new Forum(forum.Url + "/bbs/");
-                window.Show();
-                GeckoWebBrowser browser = (GeckoWebBrowser)window.Controls[0];
+                // The test server stands in for the forum's host as the browser's proxy.
+                GeckoPreferences.User["network.proxy.http"] = "127.0.0.1";
+                GeckoPreferences.User["network.proxy.http_port"] = new Uri(forum.Url).Port;
+                GeckoPreferences.User["network.proxy.type"] = 1;
 
+                Field<ToolStripItem>(new _main(), "ToolStripMenuItemForum").PerformClick();
+
+                Forum window = Application.OpenForms.OfType<Forum>().Single();
+                GeckoWebBrowser browser = (GeckoWebBrowser)window.Controls[0];
                 WaitFor(() => browser.DocumentTitle == "Форум");
-                Assert.Equal(forum.Url + "/bbs/", browser.Url.AbsoluteUri);
+                Assert.Equal("http://forum.example/bbs/", browser.Url.AbsoluteUri);
             }
         }
     }

@@ -70,6 +70,23 @@ namespace gclient.Tests
             }
         }
 
+        /// <summary>
+        /// Runs the action on the modal window, a message box included, once it is open.
+        /// </summary>
+        public static void WhenModal(Action<Form> action)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (modal == null) return;
+                t.Dispose();
+                action(modal);
+            };
+            t.Start();
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -140,8 +157,10 @@ namespace gclient.Tests
 
         public TestServer(Action<HttpListenerContext> handle)
         {
-            Url = "http://127.0.0.1:" + TestBase.FreePort();
-            listener.Prefixes.Add(Url + "/");
+            int port = TestBase.FreePort();
+            Url = "http://127.0.0.1:" + port;
+            // Every host name, so that it also answers as the proxy for the game's named hosts.
+            listener.Prefixes.Add("http://+:" + port + "/");
             listener.Start();
             Thread t = new Thread(delegate()
             {

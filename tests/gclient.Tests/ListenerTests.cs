@@ -18,9 +18,9 @@ namespace gclient.Tests
   <enabled>True</enabled>
   <settings>
     <param name=""aflag"" type=""checkbox"" value=""1""/>
-    <param name=""greeting"" type=""label_list"" value=""hello""><item name=""a""/></param>
+    <param name=""greeting"" type=""label_list"" value=""Моя карта""><item name=""a""/></param>
   </settings>
-  <source><![CDATA[var plugin_loaded = 1;]]></source>
+  <source><![CDATA[alert('Привет, карта');]]></source>
 </plugin>";
 
         private readonly string cache;
@@ -88,8 +88,11 @@ namespace gclient.Tests
             Assert.Contains(tag, GetThrough(port, game.Url + "/cgi-bin/main.cgi").Item2);
         }
 
+        /// <summary>
+        /// The Cyrillic comes through in UTF-8 only when the test command gives Mono the locale.
+        /// </summary>
         [Fact]
-        public void The_plugins_are_served_from_their_files_and_an_unknown_plugin_address_is_404()
+        public void The_plugins_are_served_from_their_files_in_UTF8_and_an_unknown_plugin_address_is_404()
         {
             Start();
 
@@ -97,8 +100,8 @@ namespace gclient.Tests
             Assert.Equal(200, start.Item1);
             Assert.Contains("script.src = 'http://plugins/test.js';", start.Item2);
             // A setting without items before a label_list one keeps the variable.
-            Assert.Contains("var greeting = 'hello';", GetThrough(port, "http://plugins/global_params.js").Item2);
-            Assert.Equal("var plugin_loaded = 1;", GetThrough(port, "http://plugins/test.js").Item2);
+            Assert.Contains("var greeting = 'Моя карта';", GetThrough(port, "http://plugins/global_params.js").Item2);
+            Assert.Equal("alert('Привет, карта');", GetThrough(port, "http://plugins/test.js").Item2);
             Assert.Equal(404, GetThrough(port, "http://plugins/none.js").Item1);
         }
 

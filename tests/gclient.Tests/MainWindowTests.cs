@@ -1,6 +1,9 @@
 using System;
-using System.ComponentModel;
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using gclient.Classes;
 using gclient.Properties;
@@ -18,6 +21,20 @@ namespace gclient.Tests
             return main;
         }
 
+        /// <summary>
+        /// The proxy as Program.Main starts it with use_cache on, and the browser pointed at it.
+        /// </summary>
+        private void StartProxy()
+        {
+            Settings.Default.cache_port = FreePort();
+            Program.pserver = new gclient.HTTP.Listener("http://+", Program._plugins, Settings.Default.cache_port, temp);
+            Program.pserver.Start();
+            WaitFor(() => Program.pserver.IsAlive);
+            GeckoPreferences.User["network.proxy.http"] = "127.0.0.1";
+            GeckoPreferences.User["network.proxy.http_port"] = Settings.Default.cache_port;
+            GeckoPreferences.User["network.proxy.type"] = 1;
+        }
+
         private static void Press(_main main, Keys key, bool ctrl)
         {
             main.explorer.Text = "";
@@ -29,13 +46,8 @@ namespace gclient.Tests
         {
             using (TestServer game = TestServer.Page("Мир игры"))
             {
-                int port = FreePort();
                 Settings.Default.main_page = game.Url + "/cgi-bin/index.cgi";
-                Program.pserver = new gclient.HTTP.Listener("http://+", new PluginManager(temp), port, temp);
-                Program.pserver.Start();
-                GeckoPreferences.User["network.proxy.http"] = "127.0.0.1";
-                GeckoPreferences.User["network.proxy.http_port"] = port;
-                GeckoPreferences.User["network.proxy.type"] = 1;
+                StartProxy();
 
                 _main main = Open();
                 WaitFor(() => main.Text == "Мир игры");
@@ -144,7 +156,7 @@ namespace gclient.Tests
         }
 
         [Fact]
-        public void An_update_record_is_read_and_a_newer_build_shows_the_notice()
+        public void An_update_record_is_read_and_a_broken_one_gives_none()
         {
             string good = Path.Combine(temp, "version.xml");
             File.WriteAllText(good, "<?xml version=\"1.0\"?><versions><build id=\"7\"><version>1.2</version>" +
@@ -158,13 +170,169 @@ namespace gclient.Tests
             Assert.Equal("http://download.example/dstorage/setup.exe", v.url);
             Assert.Equal("http://download.example/dstorage/changes.txt", v.changelog);
             Assert.Null(new Repozitary(broken).GetVersion());
+        }
 
+        [Fact]
+        public void A_newer_build_on_the_update_server_shows_the_notice_and_the_update_window_its_changelog()
+        {
+            using (TestServer updates = new TestServer(c => TestServer.Send(c, "text/plain; charset=utf-8",
+                c.Request.Url.AbsolutePath == "/dstorage/version.xml"
+                    ? "<?xml version=\"1.0\"?><versions><build id=\"7\"><version>1.2</version><path>http://download.example/dstorage/</path>" +
+                      "<file>setup.exe</file><changelog>changes.txt</changelog></build></versions>"
+                    : "Исправлен картограф", false)))
+            {
+                IWebProxy proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy(updates.Url);
+                try
+                {
+                    // The check reports back through the UI thread's context, as under Application.Run.
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    Settings.Default.search_client_update = true;
+                    _main main = Open();
+                    ToolStripItem notice = Field<ToolStripItem>(main, "lb_update");
+                    WaitFor(() => notice.Available);
+                    Assert.Same(Field<StatusStrip>(main, "statusStrip1"), notice.Owner);
+
+                    string version = null, changelog = null;
+                    WhenModal(window =>
+                    {
+                        version = Field<Label>(window, "lb_version").Text;
+                        changelog = Field<TextBox>(window, "tb_changelog").Text;
+                        window.Close();
+                    });
+                    notice.PerformClick();
+
+                    Assert.Equal("Версия: 1.2", version);
+                    Assert.Equal("Исправлен картограф", changelog);
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+            }
+        }
+
+        [Fact]
+        public void Closing_with_yes_saves_the_place_and_size_and_removes_the_cookies()
+        {
+            StartProxy();
+            Settings.Default.clear_cookies_on_exit = true;
+            Directory.CreateDirectory(Program.rootProfileFolder);
+            string cookies = Program.rootProfileFolder + "/cookies.sqlite";
+            File.WriteAllText(cookies, "");
             _main main = Open();
-            ToolStripItem notice = Field<ToolStripItem>(main, "lb_update");
-            Assert.False(notice.Available);
-            Call(main, "bgv_update_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(v, null, false));
-            Assert.True(notice.Available);
-            Assert.Same(Field<StatusStrip>(main, "statusStrip1"), notice.Owner);
+            WaitFor(() => main.explorer.Url != null);
+            main.Location = new Point(150, 100);
+            main.Size = new Size(900, 650);
+
+            WhenModal(box => box.DialogResult = DialogResult.Yes);
+            main.Close();
+
+            Assert.True(main.IsDisposed);
+            Settings.Default.Reload();
+            Assert.Equal(new Point(150, 100), new Point(Settings.Default.pos_x, Settings.Default.pos_y));
+            Assert.Equal(new Size(900, 650), new Size(Settings.Default.size_x, Settings.Default.size_y));
+            Assert.False(File.Exists(cookies));
+        }
+
+        [Fact]
+        public void Restarting_the_proxy_serves_a_plugin_added_since_it_started()
+        {
+            StartProxy();
+            _main main = Open();
+            Directory.CreateDirectory(Program.rootPluginsFolder);
+            string plugin = Program.rootPluginsFolder + "/late.xml";
+            File.WriteAllText(plugin, "<plugin><name>Late</name><source><![CDATA[var late = 1;]]></source></plugin>");
+            try
+            {
+                Assert.Equal(404, GetThrough(Settings.Default.cache_port, "http://plugins/late.js").Item1);
+
+                Field<ToolStripItem>(main, "reloadLocalToolStripMenuItem").PerformClick();
+
+                WaitFor(() => Program.pserver.IsAlive);
+                Assert.Equal("var late = 1;", GetThrough(Settings.Default.cache_port, "http://plugins/late.js").Item2);
+            }
+            finally
+            {
+                File.Delete(plugin);
+            }
+        }
+
+        [Fact]
+        public void With_the_request_log_on_a_page_fetched_through_the_proxy_is_listed()
+        {
+            using (TestServer game = TestServer.Page("Мир игры"))
+            {
+                Settings.Default.show_requests = true;
+                Settings.Default.main_page = game.Url + "/cgi-bin/index.cgi";
+                StartProxy();
+
+                Open();
+
+                TreeView log = Field<TreeView>(_main.mdebug, "treeView1");
+                WaitFor(() => log.Nodes.Cast<TreeNode>().Any(n => n.Text == Settings.Default.main_page));
+            }
+        }
+
+        [Fact]
+        public void The_tray_menu_hides_the_window_and_Развернуть_brings_it_back_and_minimizing_hides_it_too()
+        {
+            Settings.Default.minimize_to_tray = true;
+            _main main = Open();
+            ToolStripItem toTray = Field<ToolStripItem>(main, "toTray");
+            ToolStripItem fromTray = Field<ToolStripItem>(main, "fromTray");
+            WaitFor(() => main.explorer.Url != null);
+
+            toTray.PerformClick();
+            Assert.False(main.Visible);
+            Assert.True(fromTray.Available);
+            Assert.False(toTray.Available);
+
+            fromTray.PerformClick();
+            Assert.True(main.Visible);
+            Assert.True(toTray.Available);
+            Assert.False(fromTray.Available);
+
+            // Minimizing needs the window manager that the test command starts.
+            main.WindowState = FormWindowState.Minimized;
+            WaitFor(() => fromTray.Available);
+            Assert.False(main.Visible);
+            Assert.False(toTray.Available);
+        }
+
+        [Fact]
+        public void Обновить_страницу_loads_the_current_address_again()
+        {
+            using (TestServer game = TestServer.Page("Мир игры"))
+            {
+                Settings.Default.main_page = game.Url + "/";
+                _main main = Open();
+                WaitFor(() => main.explorer.Url != null);
+
+                Field<ToolStripItem>(main, "обновитьСтраницуToolStripMenuItem").PerformClick();
+
+                WaitFor(() => game.Requests == 2);
+            }
+        }
+
+        [Fact]
+        public void Копировать_and_Вставить_copy_the_selected_text_of_the_focused_box_and_paste_it_back()
+        {
+            _main main = Open();
+            TextBox box = Field<TextBox>(main, "textBoxTimer");
+            box.Visible = true;
+            box.Text = "Киньте сферу";
+            // The keys go to the active window, as the one whose menu the user opens.
+            main.Activate();
+            WaitFor(() => Form.ActiveForm == main);
+            box.Focus();
+            box.SelectAll();
+
+            Field<ToolStripItem>(main, "MenuItemCopy").PerformClick();
+            box.Text = "";
+            Field<ToolStripItem>(main, "MenuItemPaste").PerformClick();
+
+            WaitFor(() => box.Text == "Киньте сферу");
         }
     }
 }
