@@ -236,6 +236,28 @@ namespace gclient.Tests
         }
 
         [Fact]
+        public void A_new_users_settings_keep_their_defaults_after_closing_saved_them()
+        {
+            string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (string file in Directory.GetFiles(local, "user.config", SearchOption.AllDirectories)
+                .Where(f => f.Contains(typeof(TestBase).Assembly.GetName().Name + "_")))
+                File.Delete(file);
+            Settings.Default.Reload();
+            // Every setting read, as the start and the settings dialog read them.
+            foreach (System.Configuration.SettingsProperty p in Settings.Default.Properties)
+                _ = Settings.Default[p.Name];
+            string main_page = Settings.Default.main_page, proxy_host = Settings.Default.proxy_host;
+
+            Settings.Default.pos_x = 150;
+            Settings.Default.Save();
+
+            Settings.Default.Reload();
+            Assert.Equal("http://game.example/cgi-bin/index.cgi", main_page);
+            Assert.Equal(main_page, Settings.Default.main_page);
+            Assert.Equal(proxy_host, Settings.Default.proxy_host);
+        }
+
+        [Fact]
         public void Restarting_the_proxy_serves_a_plugin_added_since_it_started()
         {
             StartProxy();
