@@ -326,6 +326,7 @@ namespace gclient
             }
             if (!e.Cancel)
             {
+                notifyIcon1.Visible = false;
                 try
                 {
                     // The proxy is stopped before the cache folder below is deleted. Only the Stop

@@ -35,6 +35,27 @@ namespace gclient.Tests
             GeckoPreferences.User["network.proxy.type"] = 1;
         }
 
+        /// <summary>
+        /// The check reports back through the UI thread's context, as under Application.Run. Mono's
+        /// WindowsFormsSynchronizationContext posts through a control of the thread that made the
+        /// process's first window, and xunit runs each test on any of its threads, so this one
+        /// posts to the main window itself.
+        /// </summary>
+        private class WindowContext : SynchronizationContext
+        {
+            private readonly Control window;
+
+            public WindowContext(Control window)
+            {
+                this.window = window;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                window.BeginInvoke(d, state);
+            }
+        }
+
         private static void Press(_main main, Keys key, bool ctrl)
         {
             main.explorer.Text = "";
@@ -182,13 +203,14 @@ namespace gclient.Tests
                     : "Исправлен картограф", false)))
             {
                 IWebProxy proxy = WebRequest.DefaultWebProxy;
+                SynchronizationContext context = SynchronizationContext.Current;
                 WebRequest.DefaultWebProxy = new WebProxy(updates.Url);
                 try
                 {
-                    // The check reports back through the UI thread's context, as under Application.Run.
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     Settings.Default.search_client_update = true;
-                    _main main = Open();
+                    _main main = new _main();
+                    SynchronizationContext.SetSynchronizationContext(new WindowContext(main));
+                    main.Show();
                     ToolStripItem notice = Field<ToolStripItem>(main, "lb_update");
                     WaitFor(() => notice.Available);
                     Assert.Same(Field<StatusStrip>(main, "statusStrip1"), notice.Owner);
@@ -208,6 +230,7 @@ namespace gclient.Tests
                 finally
                 {
                     WebRequest.DefaultWebProxy = proxy;
+                    SynchronizationContext.SetSynchronizationContext(context);
                 }
             }
         }
@@ -233,6 +256,7 @@ namespace gclient.Tests
             Assert.Equal(new Point(150, 100), new Point(Settings.Default.pos_x, Settings.Default.pos_y));
             Assert.Equal(new Size(900, 650), new Size(Settings.Default.size_x, Settings.Default.size_y));
             Assert.False(File.Exists(cookies));
+            Assert.False(main.notifyIcon1.Visible);
         }
 
         [Fact]
