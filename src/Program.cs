@@ -80,7 +80,7 @@ namespace gclient
                         GeckoPreferences.User["network.proxy.http"] = "127.0.0.1";
                         GeckoPreferences.User["network.proxy.http_port"] = Properties.Settings.Default.cache_port;
                         GeckoPreferences.User["network.proxy.type"] = 1;
-                        GeckoPreferences.User["network.proxy.no_proxies"] = "";
+                        GeckoPreferences.User["network.proxy.no_proxies_on"] = "";
                         if (Properties.Settings.Default.validate_on_start)
                         {
                             mdl_validation md = new mdl_validation();

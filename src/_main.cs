@@ -378,9 +378,10 @@ namespace gclient
             if (Settings.Default.use_proxy)
                 request.Proxy = new WebProxy(Settings.Default.proxy_host, Settings.Default.proxy_port);
 
+            HttpWebResponse response = null;
             try
             {
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)request.GetResponse();
                 StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
 
                 string html_source = sr.ReadToEnd();
@@ -401,7 +402,7 @@ namespace gclient
                         {
                             case "name": plg._name = child.InnerText; break;
                             case "info": plg._info = child.InnerText; break;
-                            case "version": plg._version = Convert.ToDouble(child.InnerText.Replace(".", ",")); break;
+                            case "version": plg._version = Convert.ToDouble(child.InnerText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture); break;
                             case "creator": plg._creator = child.InnerText; break;
                             case "update_path": plg._update_path = child.InnerText; break;
                         }
@@ -420,6 +421,7 @@ namespace gclient
             {
                 // Every failure, including malformed XML or a bad version number, ends here with
                 // the same message.
+                if (response != null) response.Close();
                 MessageBox.Show("Невозможно соединиться с сервером плагинов.");
             }
         }
@@ -1073,10 +1075,11 @@ namespace gclient
                 case "Включить таймер":
                     #region Включение таймера
                     string titlehastashki = explorer.DocumentTitle;
-                    // Titles containing "шт)" carry a count in parentheses and an mm:ss time.
+                    // Titles containing "шт)" carry a count in parentheses and an mm:ss time; one
+                    // without the time asks for minutes, as a title without the count does.
                     // Example: "Бой 12:34 (5 шт)" puts "5 шт" in the name label and sets
                     // мTimerStart to 12*60+34 = 754 seconds.
-                    if (titlehastashki.Contains("шт)"))
+                    if (titlehastashki.Contains("шт)") && System.Text.RegularExpressions.Regex.IsMatch(titlehastashki, @"\d\d:\d\d"))
                     {
                         int strt1 = titlehastashki.IndexOf("(");
                         int fnsh1 = titlehastashki.IndexOf(")");

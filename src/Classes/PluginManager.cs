@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -36,13 +37,14 @@ namespace gclient.Classes
 
                 foreach (string file in farr)
                 {
+                    XmlTextReader reader = null;
                     try
                     {
                         // The test is against the whole path, so any path containing ".xml" is
                         // tried, not only names ending in that extension.
                         if (file.Contains(".xml"))
                         {
-                            XmlTextReader reader = new XmlTextReader(file);
+                            reader = new XmlTextReader(file);
                             // With no resolver, external DTDs and entities are never fetched while
                             // the file is read.
                             reader.XmlResolver = null;
@@ -134,10 +136,10 @@ namespace gclient.Classes
                                         switch (prevElement)
                                         {
                                             case "interface":
-                                                info._interface = Convert.ToDouble(reader.Value.Replace(".", ","));
+                                                info._interface = Convert.ToDouble(reader.Value.Replace(",", "."), CultureInfo.InvariantCulture);
                                                 break;
                                             case "version":
-                                                info._version = Convert.ToDouble(reader.Value.Replace(".", ","));
+                                                info._version = Convert.ToDouble(reader.Value.Replace(",", "."), CultureInfo.InvariantCulture);
 
                                                 break;
                                             case "name":
@@ -200,6 +202,7 @@ namespace gclient.Classes
                     {
                         // One unreadable or malformed file is skipped, and the scan goes on with
                         // the next one.
+                        if (reader != null) reader.Close();
                         continue;
                     }
                 }
@@ -258,10 +261,11 @@ namespace gclient.Classes
                                     // A missing value defaults to an empty string, so the variable
                                     // is always declared.
                                     if (!attrs.ContainsKey("value")) attrs.Add("value","");
-                                    // The name and value are placed into the script exactly as
-                                    // written, with the value inside single quotes. For example,
-                                    // name "x" and value "a" give "var x = 'a'; ".
-                                    scrp += "var " + attrs["name"] + " = '" + attrs["value"] + "'; \n";
+                                    // The name is placed into the script as written, and the value
+                                    // inside single quotes, with its backslashes, quotes and line
+                                    // breaks escaped. For example, name "x" and value "a" give
+                                    // "var x = 'a'; ".
+                                    scrp += "var " + attrs["name"] + " = '" + ((string)attrs["value"]).Replace("\\", "\\\\").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n") + "'; \n";
                                     break;
                             }
                         }

@@ -814,8 +814,8 @@ namespace gclient.Forms
             Start.Location = new System.Drawing.Point(400, 250);
             Start.DoubleClick += new EventHandler(this.DoubleClickmPicture);
             Start.Click += new EventHandler(this.ClickmPicture);
-            Start.Name = '_' + "p" + iRooms.ToString();
             iRooms = 0;
+            Start.Name = '_' + "p" + iRooms.ToString();
             mRooms[iRooms] = iRooms;
             kRooms = iRooms;
             indexRoom = iRooms;
@@ -1013,7 +1013,7 @@ namespace gclient.Forms
             // their links go too. The offsets match the ones panelMenuVoid tests.
             DialogResult result = MessageBox.Show("Вы хотите удалить комнату?", "Картограф", MessageBoxButtons.YesNo,MessageBoxIcon.Exclamation);
             int dX, dY;
-            if (result == DialogResult.Yes)
+            if (result == DialogResult.Yes && mPicture[indexRoom].Visible)
             {
                 dX = mPicture[indexRoom].Location.X;
                 dY = mPicture[indexRoom].Location.Y;
@@ -1132,7 +1132,7 @@ namespace gclient.Forms
                 {
                     mRooms[i] = 0;
                     NRooms[i] = "";
-                    NRoomsDelete[i] = "";
+                    NRoomsDelete[i] = null;
                 }
             }
         }
@@ -1192,7 +1192,7 @@ namespace gclient.Forms
         public void buttonNorth_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             kMoving++; dRooms++;
             PictureBox Start = new PictureBox();
             Start.Size = new System.Drawing.Size(14, 25);
@@ -1245,7 +1245,7 @@ namespace gclient.Forms
         private void buttonNorthWest_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             int dX = mPicture[indexRoom].Location.X - 50;
             int dY = mPicture[indexRoom].Location.Y - 50;
             // Проверка распологаеться ли стрелка где нибудь
@@ -1301,7 +1301,7 @@ namespace gclient.Forms
         private void buttonNorthEast_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             int dX = mPicture[indexRoom].Location.X + 25;
             int dY = mPicture[indexRoom].Location.Y - 50;
             // Проверка распологаеться ли стрелка где нибудь
@@ -1351,7 +1351,7 @@ namespace gclient.Forms
         private void buttonWest_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             kMoving++; dRooms++;
             PictureBox Start = new PictureBox();
             Start.Size = new System.Drawing.Size(25, 14);
@@ -1392,7 +1392,7 @@ namespace gclient.Forms
         private void buttonEast_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             kMoving++; dRooms++;
             PictureBox Start = new PictureBox();
             Start.Size = new System.Drawing.Size(25, 14);
@@ -1433,7 +1433,7 @@ namespace gclient.Forms
         private void buttonSouth_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             kMoving++; dRooms++;
             PictureBox Start = new PictureBox();
             Start.Size = new System.Drawing.Size(14, 25);
@@ -1476,7 +1476,7 @@ namespace gclient.Forms
         private void buttonSouthWest_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             int dX = mPicture[indexRoom].Location.X - 50;
             int dY = mPicture[indexRoom].Location.Y + 25;
             // Проверка распологаеться ли стрелка где нибудь
@@ -1530,7 +1530,7 @@ namespace gclient.Forms
         private void SouthEast_Click(object sender, EventArgs e)
         {
             //Разрешить добавлять комнаты только до количества в 450 комнат
-            if (kRooms > MaxRoom && dRooms > MaxRoom) return;
+            if (kRooms > MaxRoom || dRooms > MaxRoom) return;
             int dX = mPicture[indexRoom].Location.X + 25;
             int dY = mPicture[indexRoom].Location.Y + 25;
             // Проверка распологаеться ли стрелка где нибудь

@@ -91,7 +91,8 @@ namespace gclient.HTTP
 			string[] all_directories = Directory.GetFiles(directory);
 			foreach (string var in all_directories)
 			{
-				if (var.Contains(".js") || var.Contains(".xml") || var.Contains(".xsl") || var.Contains("swf") || var.Contains("css"))
+				string name = Path.GetFileName(var);
+				if (name.Contains(".js") || name.Contains(".xml") || name.Contains(".xsl") || name.Contains("swf") || name.Contains("css"))
 				{
 					File.Delete(var);
 				}
@@ -246,7 +247,7 @@ namespace gclient.HTTP
 				}
 				catch (Exception) { return; }
 
-				Match m = Listener.r_tst.Match(context1.Request.RawUrl);
+				Match m = Listener.r_tst.Match(context1.Request.RawUrl.Split('?')[0]);
 
 				if (Settings.Default.no_images)
 				{
@@ -305,7 +306,7 @@ namespace gclient.HTTP
 					if (LinkCache.ContainsKey(setLink)&&File.Exists((string)LinkCache[setLink]))
 					{
 						result=File.ReadAllBytes((string)LinkCache[setLink]);
-						_cached += result.Length;
+						Interlocked.Add(ref _cached, result.Length);
 						response.StatusCode = 200;
 						response.OutputStream.Write(result, 0, result.Length);
 						response.Close();
@@ -347,9 +348,9 @@ namespace gclient.HTTP
 						request = (HttpWebRequest)WebRequest.Create(context1.Request.RawUrl);
 						request.Method = context1.Request.HttpMethod;
 					}
-					_sended += context1.Request.RawUrl.Length;
+					Interlocked.Add(ref _sended, context1.Request.RawUrl.Length);
 				}
-				catch { return; }
+				catch { response.StatusCode = 400; response.Close(); return; }
 				request.AllowAutoRedirect = false;
 				request.AutomaticDecompression = DecompressionMethods.None;
 				HttpWebResponse response2 = null;
@@ -386,12 +387,13 @@ namespace gclient.HTTP
 					{
 						System.Net.ServicePointManager.Expect100Continue = false;
 						request.ServicePoint.Expect100Continue = false;
-						string msg = new StreamReader(context1.Request.InputStream,
-							Encoding.Default).ReadToEnd();
-						byte[] bytes = Encoding.Default.GetBytes(msg); ;
+						MemoryStream msg = new MemoryStream();
+						context1.Request.InputStream.CopyTo(msg);
+						byte[] bytes = msg.ToArray();
 						request.ContentLength = bytes.Length;
 						Stream stream = request.GetRequestStream();
 						stream.Write(bytes, 0, bytes.Length);
+						stream.Close();
 					}
 					else if (request.Method == "AUTOLOGIN")
 					{
@@ -406,6 +408,7 @@ namespace gclient.HTTP
 						request.ContentLength = bytes.Length;
 						Stream stream = request.GetRequestStream();
 						stream.Write(bytes, 0, bytes.Length);
+						stream.Close();
 					}
 
 					response2 = (HttpWebResponse)request.GetResponse();
@@ -449,12 +452,17 @@ namespace gclient.HTTP
 
 					if (saveCacheAllow)
 					{
-						using (FileStream fs = new FileStream(directory + fname, FileMode.OpenOrCreate))
+						// Two requests for the same file may both miss the cache; the second one
+						// writes the file again and replaces the entry.
+						lock (LinkCache)
 						{
-							fs.Write(result, 0, result.Length);
-							fs.Close();
+							using (FileStream fs = new FileStream(directory + fname, FileMode.OpenOrCreate))
+							{
+								fs.Write(result, 0, result.Length);
+								fs.Close();
+							}
+							LinkCache[oldLink] = directory + fname;
 						}
-						LinkCache.Add(oldLink, directory + fname);
 					}
 
 					response.StatusCode = (int)response2.StatusCode;
@@ -483,7 +491,7 @@ namespace gclient.HTTP
 					response2.Close();
 					if (result != null)
 					{
-						_loaded += result.Length;
+						Interlocked.Add(ref _loaded, result.Length);
 						response.OutputStream.Write(result, 0, result.Length);
 					}
 					response.Close();
@@ -517,6 +525,9 @@ namespace gclient.HTTP
 				}
 				catch (Exception)
 				{
+					if (response2 != null) response2.Close();
+					response.StatusCode = 500;
+					response.Close();
 					return;
 				}
 

@@ -162,7 +162,7 @@ namespace Skybound.Gecko
         }
 
         /// <summary>
-        /// The manual proxy. Program empties network.proxy.no_proxies, so no host bypasses it, the
+        /// The manual proxy. Program empties network.proxy.no_proxies_on, so no host bypasses it, the
         /// loopback included, which a WebProxy under Mono would send direct.
         /// </summary>
         private class ManualProxy : IWebProxy

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using gclient.Classes;
 using gclient.HTTP;
 using gclient.Properties;
@@ -73,6 +75,39 @@ namespace gclient.Tests
             Assert.Equal(1, game.Requests);
             Assert.Equal("static /img/a.png".Length, listener.Cached);
             Assert.True(listener.Loaded > 0);
+        }
+
+        [Fact]
+        public void Two_requests_for_the_same_new_file_at_once_both_get_it()
+        {
+            Start();
+            string url = null;
+            using (TestServer slow = new TestServer(c =>
+            {
+                // The first answer waits until the proxy has sent on the second request too.
+                SpinWait.SpinUntil(() => listener.Sended >= 2 * url.Length, 10000);
+                TestServer.Send(c, "image/png", "static", false);
+            }))
+            {
+                url = slow.Url + "/img/c.png";
+                Task<Tuple<int, string>> first = Task.Run(() => GetThrough(port, url));
+                Task<Tuple<int, string>> second = Task.Run(() => GetThrough(port, url));
+
+                Assert.Equal(Tuple.Create(200, "static"), first.Result);
+                Assert.Equal(Tuple.Create(200, "static"), second.Result);
+                Assert.Equal("static", GetThrough(port, url).Item2);
+                Assert.Equal(2, slow.Requests);
+            }
+        }
+
+        [Fact]
+        public void A_page_in_an_unknown_charset_is_answered_with_an_error()
+        {
+            Start();
+            using (TestServer odd = new TestServer(c => TestServer.Send(c, "text/html; charset=x-unknown", "<html></html>", true)))
+                // More times than the two connections that the proxy keeps to one host.
+                for (int i = 0; i < 3; i++)
+                    Assert.Equal(500, GetThrough(port, odd.Url + "/index.html").Item1);
         }
 
         [Fact]

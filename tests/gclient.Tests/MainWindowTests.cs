@@ -149,21 +149,25 @@ namespace gclient.Tests
         [Fact]
         public void Without_a_time_in_the_title_the_timer_asks_for_minutes_and_an_empty_box_starts_nothing()
         {
-            _main main = Open();
-            WaitFor(() => main.explorer.Url != null);
-            ToolStripStatusLabel timer = Field<ToolStripStatusLabel>(main, "toolStripStatusTimer");
-            TextBox minutes = Field<TextBox>(main, "textBoxTimer");
+            using (TestServer game = TestServer.Page("Бой (5 шт)"))
+            {
+                Settings.Default.main_page = game.Url + "/";
+                _main main = Open();
+                WaitFor(() => main.explorer.DocumentTitle == "Бой (5 шт)");
+                ToolStripStatusLabel timer = Field<ToolStripStatusLabel>(main, "toolStripStatusTimer");
+                TextBox minutes = Field<TextBox>(main, "textBoxTimer");
 
-            main.ProcedureTimer();
-            Assert.Equal("Введите количество минут", timer.Text);
+                main.ProcedureTimer();
+                Assert.Equal("Введите количество минут", timer.Text);
 
-            main.ProcedureTimer();
-            Assert.False(main.TimerGo.Enabled);
+                main.ProcedureTimer();
+                Assert.False(main.TimerGo.Enabled);
 
-            minutes.Text = "5";
-            main.ProcedureTimer();
-            Assert.Equal(300, main.мTimerStart);
-            Assert.True(main.TimerGo.Enabled);
+                minutes.Text = "5";
+                main.ProcedureTimer();
+                Assert.Equal(300, main.мTimerStart);
+                Assert.True(main.TimerGo.Enabled);
+            }
         }
 
         [Fact]
