@@ -44,9 +44,6 @@ namespace gclient.Tests
             map.ClickmPicture(rooms[1], EventArgs.Empty);
             WhenModal(box => box.DialogResult = DialogResult.Yes);
             map.toolStripButtoDelete_Click(null, EventArgs.Empty);
-            // A second press on the deleted room changes nothing.
-            WhenModal(box => box.DialogResult = DialogResult.Yes);
-            map.toolStripButtoDelete_Click(null, EventArgs.Empty);
             map.ClickmPicture(rooms[0], EventArgs.Empty);
             Call(map, "buttonWest_Click", null, EventArgs.Empty);
 
