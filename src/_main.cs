@@ -27,9 +27,9 @@ namespace gclient
         /// </summary>
         public int work_port = gclient.Properties.Settings.Default.cache_port;
 
-        public int мTimerStart;
-        public int мTimerMin;
-        public int мTimerSec;
+        public int mTimerStart;
+        public int mTimerMin;
+        public int mTimerSec;
         public string sTimerSec = "";
         
         /// <summary>
@@ -1001,19 +1001,19 @@ namespace gclient
 
         public void TimerGoVoid()
         {
-            // мTimerStart holds the seconds left. Example: 125 shows "2 мин 05 с". Zero is still
+            // mTimerStart holds the seconds left. Example: 125 shows "2 мин 05 с". Zero is still
             // displayed. The countdown stops on the next tick, when the value has dropped to -1,
             // so "0 мин 00 с" stays on screen as the finished state.
-            if (мTimerStart >= 0)
+            if (mTimerStart >= 0)
             {
-                мTimerMin = мTimerStart / 60;
-                мTimerSec = мTimerStart - мTimerMin * 60;
-                sTimerSec = Convert.ToString(мTimerSec);
+                mTimerMin = mTimerStart / 60;
+                mTimerSec = mTimerStart - mTimerMin * 60;
+                sTimerSec = Convert.ToString(mTimerSec);
                 // Two-digit seconds make the text at zero read exactly "Осталось: 0 мин 00 с ",
                 // the string that ProcedureTimer and toolStripStatusTimer_Click compare against.
                 if (sTimerSec.Length < 2) sTimerSec = "0" + sTimerSec;
                 toolStripStatusTimer.BorderStyle = Border3DStyle.Adjust;
-                toolStripStatusTimer.Text = "Осталось: " + мTimerMin + " мин " + sTimerSec + " с ";
+                toolStripStatusTimer.Text = "Осталось: " + mTimerMin + " мин " + sTimerSec + " с ";
             }
             else
             {
@@ -1028,7 +1028,7 @@ namespace gclient
             }
             // This runs in both branches, so after the stop the counter sits at -2. The next start
             // overwrites it.
-            мTimerStart--;
+            mTimerStart--;
         }
 
         private void toolStripStatusTimer_Click(object sender, EventArgs e)
@@ -1078,7 +1078,7 @@ namespace gclient
                     // Titles containing "шт)" carry a count in parentheses and an mm:ss time; one
                     // without the time asks for minutes, as a title without the count does.
                     // Example: "Бой 12:34 (5 шт)" puts "5 шт" in the name label and sets
-                    // мTimerStart to 12*60+34 = 754 seconds.
+                    // mTimerStart to 12*60+34 = 754 seconds.
                     if (titlehastashki.Contains("шт)") && System.Text.RegularExpressions.Regex.IsMatch(titlehastashki, @"\d\d:\d\d"))
                     {
                         int strt1 = titlehastashki.IndexOf("(");
@@ -1096,7 +1096,7 @@ namespace gclient
                         int minutiiseconds = titlehastashki2.IndexOf(":"); 
                         int mini = Convert.ToInt32(titlehastashki2.Substring(minutiiseconds - 2, 2));//вытаскиваем интероператором минуты
                         int seci = Convert.ToInt32(titlehastashki2.Substring(minutiiseconds + 1, 2));//вытаскиваем интероператором секунды
-                        мTimerStart = (mini * 60) + (seci);
+                        mTimerStart = (mini * 60) + (seci);
                         textBoxTimer.Visible = false;
                         TimerGo.Enabled = true;
                         toolStripStatusLabelBreak.Visible = true;
@@ -1125,14 +1125,14 @@ namespace gclient
                     {
                         try
                         {
-                            мTimerStart = Convert.ToInt32(textBoxTimer.Text);
+                            mTimerStart = Convert.ToInt32(textBoxTimer.Text);
                             textBoxTimer.Visible = false;
                             // Minutes are turned into seconds, so "5" gives 300. Pasted text
                             // bypasses the digit filter, so a non-number or a value beyond int
                             // lands in the catch and clears the box. Above 35791394 minutes the
                             // product exceeds int.MaxValue and wraps negative, so the first tick
                             // ends the countdown at once.
-                            мTimerStart = мTimerStart * 60;
+                            mTimerStart = mTimerStart * 60;
                             TimerGo.Enabled = true;
                             toolStripStatusLabelBreak.Visible = true;
                             toolStripStatusPause.Visible = true;
@@ -1166,7 +1166,7 @@ namespace gclient
 
         private void toolStripStatusPause_Click(object sender, EventArgs e)
         {
-            // Pause only stops the tick. мTimerStart keeps its value, so resuming continues from
+            // Pause only stops the tick. mTimerStart keeps its value, so resuming continues from
             // the same second.
             if (TimerGo.Enabled == true)
             {
@@ -1189,7 +1189,7 @@ namespace gclient
             toolStripStatusLabelBreak.Visible = false;
             toolStripStatusTimer.BorderStyle = Border3DStyle.RaisedInner;
             // Putting the label back to "Включить таймер" makes the next click start a fresh
-            // timer. мTimerStart is not reset here, but the next start overwrites it.
+            // timer. mTimerStart is not reset here, but the next start overwrites it.
             toolStripStatusTimer.Text = "Включить таймер";
             toolStripStatusLabelHideTheTimer.Text = "Скрыть таймер";
             toolStripStatusLabelHideTheTimer.Image = global::gclient.Properties.Resources.Left;

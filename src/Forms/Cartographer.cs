@@ -1899,7 +1899,7 @@ namespace gclient.Forms
         private void buttonUp_Click(object sender, EventArgs e)
         {
             // A positive Y moves everything down, bringing the upper part of the map into view.
-            MapМoving(0, 50);
+            MapMoving(0, 50);
         }
 
         /// <summary>
@@ -1907,7 +1907,7 @@ namespace gclient.Forms
         /// </summary>
         private void buttonDown_Click(object sender, EventArgs e)
         {
-            MapМoving(0, -50);
+            MapMoving(0, -50);
         }
 
         /// <summary>
@@ -1915,7 +1915,7 @@ namespace gclient.Forms
         /// </summary>
         private void buttonLeft_Click(object sender, EventArgs e)
         {
-            MapМoving(50, 0);
+            MapMoving(50, 0);
         }
 
         /// <summary>
@@ -1923,29 +1923,29 @@ namespace gclient.Forms
         /// </summary>
         private void buttonRight_Click(object sender, EventArgs e)
         {
-            MapМoving(-50, 0);
+            MapMoving(-50, 0);
         }
 
         /// <summary>
         /// Scrolls by shifting every control, deleted slots included. All relative offsets stay
         /// intact, so the position searches keep working.
         /// </summary>
-        public void MapМoving(int МovingX, int МovingY)
+        public void MapMoving(int MovingX, int MovingY)
         {
             toolMenu.BringToFront();
             pictureBoxCompass.BringToFront();
             for (int i = 0; i <= kRooms; i++)
             {
-                mPicture[i].Location = new Point(mPicture[i].Location.X + МovingX, mPicture[i].Location.Y + МovingY);
-                mLabel[i].Location = new Point(mLabel[i].Location.X + МovingX, mLabel[i].Location.Y + МovingY);
-                mFountains[i].Location = new Point(mFountains[i].Location.X + МovingX, mFountains[i].Location.Y + МovingY);
-                mGolems[i].Location = new Point(mGolems[i].Location.X + МovingX, mGolems[i].Location.Y + МovingY);
-                mExits[i].Location = new Point(mExits[i].Location.X + МovingX, mExits[i].Location.Y + МovingY);
-                mNotes[i].Location = new Point(mNotes[i].Location.X + МovingX, mNotes[i].Location.Y + МovingY);
+                mPicture[i].Location = new Point(mPicture[i].Location.X + MovingX, mPicture[i].Location.Y + MovingY);
+                mLabel[i].Location = new Point(mLabel[i].Location.X + MovingX, mLabel[i].Location.Y + MovingY);
+                mFountains[i].Location = new Point(mFountains[i].Location.X + MovingX, mFountains[i].Location.Y + MovingY);
+                mGolems[i].Location = new Point(mGolems[i].Location.X + MovingX, mGolems[i].Location.Y + MovingY);
+                mExits[i].Location = new Point(mExits[i].Location.X + MovingX, mExits[i].Location.Y + MovingY);
+                mNotes[i].Location = new Point(mNotes[i].Location.X + MovingX, mNotes[i].Location.Y + MovingY);
             }
             for (int i = 0; i <= kMoving; i++)
             {
-                dPicture[i].Location = new Point(dPicture[i].Location.X + МovingX, dPicture[i].Location.Y + МovingY);
+                dPicture[i].Location = new Point(dPicture[i].Location.X + MovingX, dPicture[i].Location.Y + MovingY);
             }
         }
 

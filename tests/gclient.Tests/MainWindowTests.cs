@@ -130,7 +130,7 @@ namespace gclient.Tests
                 ToolStripStatusLabel timer = Field<ToolStripStatusLabel>(main, "toolStripStatusTimer");
 
                 main.ProcedureTimer();
-                Assert.Equal(125, main.мTimerStart);
+                Assert.Equal(125, main.mTimerStart);
                 Assert.Equal("5 шт", Field<ToolStripStatusLabel>(main, "toolStripsNameTimer").Text);
                 Assert.True(main.TimerGo.Enabled);
 
@@ -165,7 +165,7 @@ namespace gclient.Tests
 
                 minutes.Text = "5";
                 main.ProcedureTimer();
-                Assert.Equal(300, main.мTimerStart);
+                Assert.Equal(300, main.mTimerStart);
                 Assert.True(main.TimerGo.Enabled);
             }
         }
