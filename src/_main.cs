@@ -170,7 +170,7 @@ namespace gclient
                     // stopCache sets 0 for a direct connection. Reload fetches the current page
                     // again through the new route.
                     Skybound.Gecko.GeckoPreferences.User["network.proxy.type"] = 1;
-                    Skybound.Gecko.GeckoPreferences.User["network.proxy.no_proxies"] = "";
+                    Skybound.Gecko.GeckoPreferences.User["network.proxy.no_proxies_on"] = "";
                     explorer.Reload();
                 }
             }
@@ -196,7 +196,7 @@ namespace gclient
                     Skybound.Gecko.GeckoPreferences.User["network.proxy.http"] = "";
                     Skybound.Gecko.GeckoPreferences.User["network.proxy.http_port"] = 0;
                     Skybound.Gecko.GeckoPreferences.User["network.proxy.type"] = 0;
-                    Skybound.Gecko.GeckoPreferences.User["network.proxy.no_proxies"] = "";
+                    Skybound.Gecko.GeckoPreferences.User["network.proxy.no_proxies_on"] = "";
                     explorer.Reload();
                 }
             }
