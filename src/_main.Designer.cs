@@ -465,7 +465,7 @@ namespace gclient
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Ralvifen Client";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this._main_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this._main_Load);
             this.Shown += new System.EventHandler(this._main_Shown);
             this.Resize += new System.EventHandler(this._main_Resize);
             this.statusStrip1.ResumeLayout(false);

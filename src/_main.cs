@@ -116,7 +116,7 @@ namespace gclient
         /// </summary>
         public static mdl_debug mdebug = new mdl_debug();
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void _main_Load(object sender, EventArgs e)
         {
             try
             {

@@ -13,14 +13,14 @@ namespace gclient.Classes
     /// </summary>
     public class PluginManager
     {
-        string patch;
+        string path;
 
         /// <summary>
         /// The argument is the folder that GetPluginList scans for plugin description files.
         /// </summary>
-        public PluginManager(string patch)
+        public PluginManager(string path)
         {
-            this.patch = patch;
+            this.path = path;
         }
         public SortedList GetPluginList()
         {
@@ -33,7 +33,7 @@ namespace gclient.Classes
                 // skipped file leaves no gap.
                 int count = 1;
 
-                string[] farr = Directory.GetFiles(patch);
+                string[] farr = Directory.GetFiles(path);
 
                 foreach (string file in farr)
                 {

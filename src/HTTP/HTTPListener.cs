@@ -30,7 +30,7 @@ namespace gclient.HTTP
 
 		private WebProxy nproxy=new WebProxy(Settings.Default.proxy_host, Settings.Default.proxy_port);
 
-		private string _params;
+		private string _host;
 		private HttpListener listener;
 		public static Regex r_tst = new Regex(@".*(jpg|gif|png|js|css|xml|swf)");
 
@@ -67,8 +67,8 @@ namespace gclient.HTTP
 		{
 			try
 			{
-				string[] all_directories = Directory.GetFiles(directory);
-				foreach (string var in all_directories)
+				string[] all_files = Directory.GetFiles(directory);
+				foreach (string var in all_files)
 				{
 
 					var.Replace(_rootCacheDir, "http:/");
@@ -88,8 +88,8 @@ namespace gclient.HTTP
 
 		private void delNotImage(string directory)
 		{
-			string[] all_directories = Directory.GetFiles(directory);
-			foreach (string var in all_directories)
+			string[] all_files = Directory.GetFiles(directory);
+			foreach (string var in all_files)
 			{
 				string name = Path.GetFileName(var);
 				if (name.Contains(".js") || name.Contains(".xml") || name.Contains(".xsl") || name.Contains("swf") || name.Contains("css"))
@@ -159,7 +159,7 @@ namespace gclient.HTTP
 		{
 			_rootCacheDir = rootCacheDir;
 		
-			_params = host;
+			_host = host;
 			
 			LinkCache = new Hashtable();
 			getLinkCache(_rootCacheDir, LinkCache);
@@ -189,7 +189,7 @@ namespace gclient.HTTP
 			try
 			{
 				listener = new HttpListener();
-				listener.Prefixes.Add(_params + @":" + work_port + "/");
+				listener.Prefixes.Add(_host + @":" + work_port + "/");
 				listener.Start();
 				listener.BeginGetContext(new AsyncCallback(ListenerCallback), listener);
 			}
