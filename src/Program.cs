@@ -13,8 +13,7 @@ namespace gclient
 
         public static int GetBuild()
         {
-            int b = 1;
-            return b;
+            return 1;
         }
         public static string rootProfileFolder = Application.StartupPath + "\\Profile";
         public static string rootCacheFolder = Application.StartupPath + "\\Cache";

@@ -122,9 +122,7 @@ namespace gclient
             {
                 if (Settings.Default.search_client_update)
                 {
-                    string path = update_path;
-
-                    Repozitary r = new Repozitary(path);
+                    Repozitary r = new Repozitary(update_path);
                     // The check runs on bgv_update so the network call doesn't block the form. If
                     // it fails, DoWork leaves Result unset.
                     bgv_update.RunWorkerAsync(r);
@@ -293,16 +291,16 @@ namespace gclient
                     if (Settings.Default.use_gzip)
                         _loaded.Text = "Загружено: " + getSpeedName((int)(Program.pserver.Loaded / 3.9));
                     else
-                        _loaded.Text = "Загружено: " + getSpeedName(System.Convert.ToInt32(Program.pserver.Loaded));
+                        _loaded.Text = "Загружено: " + getSpeedName(Program.pserver.Loaded);
                 }
 
                 if (Program.pserver.Sended > 0)
                 {
-                    _sended.Text = "Отправлено: " + getSpeedName(System.Convert.ToInt32(Program.pserver.Sended));
+                    _sended.Text = "Отправлено: " + getSpeedName(Program.pserver.Sended);
                 }
                 if (Program.pserver.Cached > 0)
                 {
-                    _from_cache.Text = "Из кэша: " + getSpeedName(System.Convert.ToInt32(Program.pserver.Cached));
+                    _from_cache.Text = "Из кэша: " + getSpeedName(Program.pserver.Cached);
                 }
             }
             catch { }
@@ -367,8 +365,6 @@ namespace gclient
             // The list is replaced before the request, so after a failure it holds only the
             // entries parsed before the error.
             _avaliable_plugins = new SortedList();
-            
-            _avaliable_plugins.Clear();
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://plugins.example/plugins.xml");
             request.UserAgent = "Ralvifen Client v" + Application.ProductVersion;
             request.Accept = "text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
@@ -593,7 +589,6 @@ namespace gclient
                     // again before using it. Any exception ends the rebuild, and entries added
                     // before it stay.
                     HKeys = new Hashtable();
-                    HKeys.Clear();
 
                     // The first entry is added without a check. Each later one is added only if
                     // its key is still free, so when two actions share a key, the one listed
@@ -1083,8 +1078,8 @@ namespace gclient
                     {
                         int strt1 = titlehastashki.IndexOf("(");
                         int fnsh1 = titlehastashki.IndexOf(")");
-                        string hashtegi = titlehastashki.Substring(strt1 + 1, fnsh1 - strt1 - 1).ToString();
-                        string NameLink = titlehastashki.Substring(3, fnsh1 - strt1 - 1).ToString();
+                        string hashtegi = titlehastashki.Substring(strt1 + 1, fnsh1 - strt1 - 1);
+                        string NameLink = titlehastashki.Substring(3, fnsh1 - strt1 - 1);
                         toolStripsNameTimer.Text = hashtegi;
                         // With " (count)" removed, a colon inside the parentheses can't be taken
                         // as the time separator.

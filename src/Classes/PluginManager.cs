@@ -25,7 +25,6 @@ namespace gclient.Classes
         public SortedList GetPluginList()
         {
             SortedList plugin_list = new SortedList();
-            plugin_list.Clear();
 
             try
             {
@@ -83,7 +82,7 @@ namespace gclient.Classes
                                                     }
                                                     SortedList setting1 = new SortedList();
                                                     setting1.Add("attrs", sl1);
-                                                    setting1.Add("values", (int)0);
+                                                    setting1.Add("values", 0);
                                                     // A setting without a "name" attribute, or with a
                                                     // repeated name, throws here. The catch at the end
                                                     // of the loop then drops the whole file.

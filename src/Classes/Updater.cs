@@ -34,12 +34,10 @@ namespace gclient.Classes
                 XmlNodeList xnl = xd.GetElementsByTagName("build");
                 if (xnl.Count == 1)
                 {
-
-                    int.Parse(xnl[0].Attributes["id"].Value.ToString());
-                    v.build = int.Parse(xnl[0].Attributes["id"].Value.ToString());
-                    v.version = xnl[0].ChildNodes[0].InnerText.ToString();
-                    v.changelog = xnl[0].ChildNodes[1].InnerText.ToString() + xnl[0].ChildNodes[3].InnerText.ToString();
-                    v.url = xnl[0].ChildNodes[1].InnerText.ToString() + xnl[0].ChildNodes[2].InnerText.ToString();
+                    v.build = int.Parse(xnl[0].Attributes["id"].Value);
+                    v.version = xnl[0].ChildNodes[0].InnerText;
+                    v.changelog = xnl[0].ChildNodes[1].InnerText + xnl[0].ChildNodes[3].InnerText;
+                    v.url = xnl[0].ChildNodes[1].InnerText + xnl[0].ChildNodes[2].InnerText;
                 
                 }
             }

@@ -70,8 +70,6 @@ namespace gclient.HTTP
 				string[] all_files = Directory.GetFiles(directory);
 				foreach (string var in all_files)
 				{
-
-					var.Replace(_rootCacheDir, "http:/");
 					_table.Add(var.Replace(_rootCacheDir, "http:/").Replace(@"\", "/"), var);
 				}
 				string[] all_sub_directories = Directory.GetDirectories(directory);
@@ -434,16 +432,13 @@ namespace gclient.HTTP
 						MemoryStream ms = new MemoryStream(Convert.ToInt32(response2.ContentLength));
 
 						byte[] buffer = new byte[256];
-						int count = 0;
 						int bytes = 0;
 						
 
 						while ((bytes = responseStream.Read(buffer, 0, buffer.Length)) > 0)
 						{
-							count += bytes;
 							ms.Write(buffer, 0, bytes);
 						}
-						result = new byte[ms.Length];
 						result = ms.ToArray();
 						ms.Close();
 					}
