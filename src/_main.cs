@@ -1050,7 +1050,7 @@ namespace gclient
                 case "Введите количество минут":
                 // Backspace is let through and all other non-digits are swallowed. The filter
                 // applies only while the label shows the minutes prompt.
-                if (e.KeyChar == (char)8) return; //если нажат backspace пропускаем
+                if (e.KeyChar == (char)Keys.Back) return; //если нажат backspace пропускаем
                 if (e.KeyChar == '\r') { ProcedureTimer(); return; } //если нажат enter начинаем работу таймера
                 char ch = e.KeyChar;
                 if (!Char.IsDigit(ch)) e.Handled = true;
